@@ -22,6 +22,13 @@ namespace MeltaZa.EbbHotkey
                 if (!isRun)
                     return;
 
+                // With any argument the form runs as a service under the host.
+                if (args.Length > 0)
+                {
+                    HostFactory.Run(x => x.Service<Service>());
+                    return;
+                }
+
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 MainForm f = new MainForm();
