@@ -80,13 +80,13 @@ namespace MeltaZa.EbbHotkey {
 		}
 
 		private void Read() {
-			bool tip;
-			int x, y;
-			while (this.device.Read(out tip, out x, out y)) {
+			for (;;) {
+				bool tip;
+				int x, y;
+				if (!this.device.Read(out tip, out x, out y))
+					break;
 				int time = Environment.TickCount;
-				bool t = tip;
-				int px = x, py = y;
-				this.context.Post(state => this.Report(time, t, px, py), null);
+				this.context.Post(state => this.Report(time, tip, x, y), null);
 			}
 			this.isOpen = false;
 		}
