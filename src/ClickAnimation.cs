@@ -9,7 +9,7 @@ namespace MeltaZa.EbbHotkey {
 		/// <summary>Opacity change per timer step, so a fade takes four steps</summary>
 		private const int Step = 64;
 
-		private static readonly Timer timer = new Timer { Interval = 40 };
+		private static readonly Timer FadeTimer = new Timer { Interval = 40 };
 		private static Point point;
 		private static ImageKind kind;
 		private static bool isHighlight;
@@ -17,10 +17,10 @@ namespace MeltaZa.EbbHotkey {
 		private static int change;
 
 		static ClickAnimation() {
-			timer.Tick += (s, e) => {
+			FadeTimer.Tick += (s, e) => {
 				opacity = Math.Max(0, Math.Min(255, opacity + change));
 				if (opacity == 0 || opacity == 255)
-					timer.Stop();
+					FadeTimer.Stop();
 				Invalidate();
 			};
 		}
@@ -37,7 +37,7 @@ namespace MeltaZa.EbbHotkey {
 
 		/// <summary>Shows the current marker at full strength in the highlight colour</summary>
 		public static void Highlight() {
-			timer.Stop();
+			FadeTimer.Stop();
 			isHighlight = true;
 			opacity = 255;
 			Invalidate();
@@ -50,7 +50,7 @@ namespace MeltaZa.EbbHotkey {
 
 		private static void Fade(int change) {
 			ClickAnimation.change = change;
-			timer.Start();
+			FadeTimer.Start();
 		}
 
 		private static void Invalidate() {
