@@ -12,8 +12,7 @@ namespace MeltaZa.EbbHotkey.Tests {
 		private static readonly MainForm Form = new MainForm();
 		private static readonly string Folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Favorites");
 
-		/// <summary>A private field of the program's own code</summary>
-		internal static T Field<T>(object o, string name) {
+		private static T Field<T>(object o, string name) {
 			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 		}
 
