@@ -63,7 +63,10 @@ namespace MeltaZa.EbbHotkey
             }
             public bool Stop(HostControl hostControl)
             {
-                this.form.Close();
+                // The form is closed on its own thread. Before its window exists it can't be closed
+                // yet, and the wait below runs out instead.
+                if (this.form != null && this.form.IsHandleCreated)
+                    this.form.BeginInvoke(new MethodInvoker(this.form.Close));
                 // Wait at most five seconds for the form thread to finish before reporting the
                 // stop.
                 this.thread.Join(5000);

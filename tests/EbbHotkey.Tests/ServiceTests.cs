@@ -1,5 +1,6 @@
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Topshelf;
 using Xunit;
 
@@ -14,11 +15,18 @@ namespace MeltaZa.EbbHotkey.Tests {
 			var service = new Program.Service();
 			var host = new HostControl();
 			Assert.True(service.Start(host));
+			// Ctrl+C before the form exists
+			Assert.True(service.Stop(host));
 			for (int i = 0; i < 100 && Field<MainForm>(service, "form")?.IsHandleCreated != true; i++)
 				Thread.Sleep(50);
 			Thread thread = Field<Thread>(service, "thread");
 			Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, thread.ManagedThreadId);
-			Assert.True(service.Stop(host));
+			Control.CheckForIllegalCrossThreadCalls = true;
+			try {
+				Assert.True(service.Stop(host));
+			} finally {
+				Control.CheckForIllegalCrossThreadCalls = false;
+			}
 			Assert.False(thread.IsAlive);
 		}
 	}
