@@ -55,6 +55,9 @@ namespace MeltaZa.EbbHotkey
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
                     this.form = new MainForm();
+                    // As in Main, the constructor can dispose the form itself.
+                    if (this.form.IsDisposed)
+                        return;
                     Application.Run(this.form);
                 });
                 this.thread.IsBackground = true;
