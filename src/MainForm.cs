@@ -324,26 +324,26 @@ namespace MeltaZa.EbbHotkey {
 
 		/// <summary>取得系统浏览器路径</summary>
 		private static string GetStandardBrowserPath() {
-			string r = string.Empty;
-			RegistryKey rr = null;
+			string path = string.Empty;
+			RegistryKey key = null;
 			try {
-				rr = Registry.ClassesRoot.OpenSubKey(@"HTTP\shell\open\command", false);
-				if (rr == null) {
-					rr = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\Shell\Associations\UrlAssociations\http", false);
+				key = Registry.ClassesRoot.OpenSubKey(@"HTTP\shell\open\command", false);
+				if (key == null) {
+					key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\Shell\Associations\UrlAssociations\http", false);
 				}
-				if (rr != null) {
+				if (key != null) {
 					// Lower-cased with quotes removed. A value like "c:\b\x.exe" "%1" becomes
 					// c:\b\x.exe %1, and the next step cuts it to c:\b\x.exe.
-					r = (rr.GetValue(null) as string).ToLower().Replace("\"", "");
-					if (!r.EndsWith("exe")) {
-						r = r.Substring(0, r.LastIndexOf(".exe") + 4);
+					path = (key.GetValue(null) as string).ToLower().Replace("\"", "");
+					if (!path.EndsWith("exe")) {
+						path = path.Substring(0, path.LastIndexOf(".exe") + 4);
 					}
-					rr.Close();
+					key.Close();
 				}
 			} catch {
 				return string.Empty;
 			}
-			return r;
+			return path;
 		}
 
 		private void visibleSoftMenuMenu_Click(object sender, EventArgs e) {
